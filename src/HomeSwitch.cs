@@ -418,8 +418,7 @@ public class HomeSwitch : MonoBehaviour {
 		// other string changes nothing.
 		if (opt == "yes") {
 			
-			// The quaternion's y component is passed as an Euler angle here.
-			transform.rotation = Quaternion.Euler (-90, transform.rotation.y, -90);
+			transform.rotation = Quaternion.Euler (-90, 0, -90);
 			go.transform.rotation = Quaternion.Euler (90, 0, -90);
 			
 			vertical = false;
