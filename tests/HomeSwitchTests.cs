@@ -83,23 +83,17 @@ public class HomeSwitchTests {
 		}
 	}
 
+	// Names are case-sensitive, and an unknown one gives red
 	[Theory]
 	[InlineData ("LeftColor", "Left")]
 	[InlineData ("RightColor", "Right")]
 	[InlineData ("CenterColor", "Center")]
 	public void ColorByName (string message, string tag) {
+		ParticleSystem p = GameObject.FindGameObjectWithTag (tag).GetComponent<ParticleSystem> ();
 		cam.SendMessage (message, "Blue");
-		Assert.Equal (new Color (0f, .078431375f, 1f, 1f), GameObject.FindGameObjectWithTag (tag).GetComponent<ParticleSystem> ().startColor);
-	}
-
-	[Theory]
-	[InlineData ("LeftColor", "Left")]
-	[InlineData ("RightColor", "Right")]
-	[InlineData ("CenterColor", "Center")]
-	public void UnknownColorIsRed (string message, string tag) {
-		cam.SendMessage (message, "Green");
-		cam.SendMessage (message, "green");
-		Assert.Equal (new Color (1f, 0f, 0f, 1f), GameObject.FindGameObjectWithTag (tag).GetComponent<ParticleSystem> ().startColor);
+		Assert.Equal (new Color (0f, .078431375f, 1f, 1f), p.startColor);
+		cam.SendMessage (message, "blue");
+		Assert.Equal (new Color (1f, 0f, 0f, 1f), p.startColor);
 	}
 
 	[Theory]
