@@ -173,7 +173,7 @@ public class HomeSwitch : MonoBehaviour {
 			c = new Color (1f, 0f, .8627451f, 1.0f);
 		}
 		
-		(GameObject.FindGameObjectWithTag("Left").GetComponent<ParticleSystem>()).startColor = c;
+		GameObject.FindGameObjectWithTag("Left").GetComponent<ParticleSystem>().startColor = c;
 
 	}
 	
@@ -225,7 +225,7 @@ public class HomeSwitch : MonoBehaviour {
 			c = new Color(1f, 0f, .8627451f, 1.0f);
 		}
 
-		(GameObject.FindGameObjectWithTag("Right").GetComponent<ParticleSystem>()).startColor = c;
+		GameObject.FindGameObjectWithTag("Right").GetComponent<ParticleSystem>().startColor = c;
 	}
 	
 	// Center
@@ -275,7 +275,7 @@ public class HomeSwitch : MonoBehaviour {
 			c = new Color(1f, 0f, .8627451f, 1.0f);
 		}
 		
-		(GameObject.FindGameObjectWithTag("Center").GetComponent<ParticleSystem>()).startColor = c;
+		GameObject.FindGameObjectWithTag("Center").GetComponent<ParticleSystem>().startColor = c;
 
 	}
 
